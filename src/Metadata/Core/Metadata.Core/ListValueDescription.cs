@@ -1,0 +1,7 @@
+namespace com.zalronex.coreext.metadata.core
+{
+    public class ListValueDescription : CustomCollection<ValueDescription>
+    {
+
+    }
+}

@@ -1,0 +1,11 @@
+namespace com.zalronex.coreext.metadata.core
+{
+	public static class eRunAtExtension
+	{
+		public static bool BitOn(this eRunAt value, eRunAt toCheck)
+		{
+			return ((byte)value & (byte)toCheck) == (byte)toCheck;
+		}
+
+	}
+}
