@@ -57,7 +57,7 @@ namespace com.zalronex.coreext.metadata.core.tests
         [Fact]
         public void AddDependency_CreatesListLookedUpByName()
         {
-            var root = BuildForm(out var group, out var field);
+            BuildForm(out var group, out var field);
             Assert.Null(field.Dependencies);
 
             var other = new Field { Name = "Other" };
