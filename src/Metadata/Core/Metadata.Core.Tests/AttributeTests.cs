@@ -12,6 +12,7 @@ namespace com.zalronex.coreext.metadata.core.tests
             [MetadataValidator(typeof(Validator), 3, "x")]
             [MetadataDataSource(typeof(DataSource), "names")]
             [MetadataDependency("Country", "State")]
+            [MetadataField(typeof(ListField), "Country")]
             public string Name { get; set; }
         }
 
@@ -30,10 +31,8 @@ namespace com.zalronex.coreext.metadata.core.tests
             Assert.Equal(typeof(DataSource), dataSource.DataSourceType);
             Assert.Equal(new object[] { "names" }, dataSource.DataSourceArgs);
             Assert.Equal(new[] { "Country", "State" }, property.GetCustomAttribute<MetadataDependencyAttribute>().Children);
-
-            var field = new Field { Name = "Name" };
-            var fieldAttribute = new MetadataFieldAttribute(field, "Country");
-            Assert.Same(field, fieldAttribute.Field);
+            var fieldAttribute = property.GetCustomAttribute<MetadataFieldAttribute>();
+            Assert.IsType<ListField>(fieldAttribute.Field);
             Assert.Equal(new[] { "Country" }, fieldAttribute.Dependencies);
         }
     }

@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using com.zalronex.coreext.metadata.core;
 using Xunit;
 
@@ -6,6 +9,7 @@ namespace com.zalronex.coreext.metadata.core.tests
 {
     public class FieldTests
     {
+        [Serializable]
         private class RequiredValidator : Validator
         {
             public override bool Execute(Component pComponent, ListFieldInstance pFields)
@@ -14,6 +18,7 @@ namespace com.zalronex.coreext.metadata.core.tests
             }
         }
 
+        [Serializable]
         private class CountryStates : DataSource
         {
             public override ListValueDescription GetValues(Field pField, ListFieldInstance pContext)
@@ -75,6 +80,29 @@ namespace com.zalronex.coreext.metadata.core.tests
             Assert.True(fields.Contains("CD_COL"));
             Assert.Null(fields["Missing"]);
             Assert.False(fields.Contains("Missing"));
+        }
+
+        [Fact]
+        public void BinaryFormatter_RoundTripsContainerAndFieldCollection()
+        {
+            var form = new Container { Name = "Form" };
+            var code = (Field)form.Add(NewField("Code", "CD_COL"));
+            code.NetType = typeof(string);
+            code.AddValidator(new RequiredValidator { Name = "required" });
+            code.AddDependency(form.Add(new ListField { Name = "State", DataSource = new CountryStates { Name = "states" } }));
+            var fields = new FieldCollection();
+            fields.Add(code);
+#pragma warning disable SYSLIB0011
+            var stream = new MemoryStream();
+            new BinaryFormatter().Serialize(stream, new object[] { form, fields });
+            stream.Position = 0;
+            var copy = (object[])new BinaryFormatter().Deserialize(stream);
+#pragma warning restore SYSLIB0011
+
+            var copyCode = (Field)((Container)copy[0]).Get("CD_COL");
+            Assert.Equal("required", copyCode.Validators[0].Name);
+            Assert.Equal("states", ((ListField)copyCode.Dependencies["State"]).DataSource.Name);
+            Assert.Equal("/Form/Code", ((FieldCollection)copy[1])["CD_COL"].Path);
         }
 
         [Fact]

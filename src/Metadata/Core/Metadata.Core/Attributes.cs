@@ -6,10 +6,10 @@ namespace com.zalronex.coreext.metadata.core
     [AttributeUsage(AttributeTargets.Property)]
     public class MetadataFieldAttribute : Attribute
     {
-        public MetadataFieldAttribute(Field pMetadataField, params string[] pDependencies)
+        public MetadataFieldAttribute(Type pMetadataFieldType, params string[] pDependencies)
         {
             Dependencies = pDependencies;
-            this.Field = pMetadataField;
+            this.Field = (Field)Activator.CreateInstance(pMetadataFieldType);
         }
 
         public Field Field { get; private set; }

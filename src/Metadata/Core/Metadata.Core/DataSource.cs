@@ -1,5 +1,6 @@
 namespace com.zalronex.coreext.metadata.core
 {
+    [System.Serializable]
     public abstract class DataSource : IDataSource
     {
 

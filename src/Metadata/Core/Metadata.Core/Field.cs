@@ -4,6 +4,7 @@ using System.Runtime.Serialization;
 
 namespace com.zalronex.coreext.metadata.core
 {
+    [Serializable]
     public class Field : Component, IField
     {
         private Dictionary<string, string> alias;
@@ -14,6 +15,7 @@ namespace com.zalronex.coreext.metadata.core
         uint? precision;
         bool? required;
         bool? visible;
+        [NonSerialized]
         Type netType;
 
         #region Implementação de IField

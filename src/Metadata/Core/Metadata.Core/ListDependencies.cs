@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace com.zalronex.coreext.metadata.core
 {
+	[Serializable]
 	public class ListDependencies : CustomCollection<Component>, IListDependencies
 	{
 		protected readonly Dictionary<string, Component> _itemsMap = new Dictionary<string, Component>(StringComparer.CurrentCultureIgnoreCase);

@@ -1,5 +1,6 @@
 namespace com.zalronex.coreext.metadata.core
 {
+    [System.Serializable]
     public class ListField : Field, IListField
     {
         private DataSource datasource;

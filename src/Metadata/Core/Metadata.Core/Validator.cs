@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 namespace com.zalronex.coreext.metadata.core
 {
+    [System.Serializable]
     public abstract class Validator : IValidator
     {
         #region Implementation of IValidator
