@@ -64,26 +64,26 @@ namespace com.zalronex.coreext.metadata.core
         private Component InternalGet(string pName)
         {
             Component ret = null;
-            Component temp = null;
-            int l = 0;
+            Component item = null;
+            int index = 0;
             if (Items != null)
             {
-                while (ret == null && l < Items.Count)
+                while (ret == null && index < Items.Count)
                 {
-                    temp = Items[l];
-                    if (temp != null)
+                    item = Items[index];
+                    if (item != null)
                     {
-                        if (temp.Equals(pName))
+                        if (item.Equals(pName))
                         {
-                            ret = temp;
+                            ret = item;
                         }
-                        else if (temp is Container)
+                        else if (item is Container)
                         {
-                            ret = ((Container)temp).Get(pName);
+                            ret = ((Container)item).Get(pName);
                         }
 
                     }
-                    l++;
+                    index++;
                 }
             }
 
