@@ -69,8 +69,7 @@ namespace com.zalronex.coreext.metadata.core
 
         public override void RemoveAt(int index)
         {
-            var temp = _itemsList[index];
-            _itemsMap.Remove(temp.Name);
+            _itemsMap.Remove(_itemsList[index].Name);
             base.RemoveAt(index);
         }
 
@@ -89,8 +88,7 @@ namespace com.zalronex.coreext.metadata.core
         {
             get
             {
-                var ret = _itemsMap.ContainsKey(pValue) ? _itemsMap[pValue] : _itemsList.Where(f => f.Equals(pValue)).FirstOrDefault();
-                return ret;
+                return _itemsMap.ContainsKey(pValue) ? _itemsMap[pValue] : _itemsList.Where(f => f.Equals(pValue)).FirstOrDefault();
             }
         }
     }

@@ -16,8 +16,7 @@ namespace com.zalronex.coreext.metadata.core
 
         public override void RemoveAt(int index)
         {
-            var temp = _itemsList[index];
-            _itemsMap.Remove(temp.Field.Name);
+            _itemsMap.Remove(_itemsList[index].Field.Name);
             base.RemoveAt(index);
         }
 
@@ -26,8 +25,7 @@ namespace com.zalronex.coreext.metadata.core
         {
             get
             {
-                var ret = _itemsMap.ContainsKey(pValue) ? _itemsMap[pValue] : _itemsList.Where(f => f.Field.Equals(pValue)).FirstOrDefault();
-                return ret;
+                return _itemsMap.ContainsKey(pValue) ? _itemsMap[pValue] : _itemsList.Where(f => f.Field.Equals(pValue)).FirstOrDefault();
             }
         }
 
