@@ -4,7 +4,7 @@ namespace com.zalronex.coreext.metadata.core
 	{
 		public static bool BitOn(this eRunAt value, eRunAt toCheck)
 		{
-			return ((byte)value & (byte)toCheck) == (byte)toCheck;
+			return (value & toCheck) == toCheck;
 		}
 
 	}
